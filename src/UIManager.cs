@@ -164,7 +164,7 @@ public class UIManager : MonoBehaviour
 
     public void updateGameOverTimerText(float remainingTime)
     {
-        gameOverTimerText.text = string.Empty + secondsToText(remainingTime);
+        gameOverTimerText.text = secondsToText(remainingTime);
     }
     public void hideGameOverTimerText()
     {
